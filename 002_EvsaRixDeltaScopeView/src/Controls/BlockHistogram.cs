@@ -25,16 +25,13 @@ namespace EvsaRix.DeltaScope.View.Controls {
     public IList<Models.SwirlBlock> Blocks {
       get { return _blocks; }
       set {
-        if (_blocks == value) {
-          return;
-        }
         _blocks = value;
         if (_blocks == null) {
           _leftRects = null;
           _rightRects = null;
         } else {
-          // The rectangle arrays are sized once here to match the block count, so the list must
-          // not change length after it is assigned.
+          // The rectangle arrays are sized here to match the block count, so a list that changed
+          // length, even the same list, must be assigned again.
           _leftRects = new RectangleF[_blocks.Count];
           _rightRects = new RectangleF[_blocks.Count];
         }

@@ -34,6 +34,11 @@ namespace EvsaRix.DeltaScope.View.Controls {
         DoubleClick(this, new SwirlDisplayClickEventArgs(new SwirlBlock(string.Empty, string.Empty), true));
     }
 
+    protected override void OnPaint(PaintEventArgs e) {
+      base.OnPaint(e);
+      OnRedraw();
+    }
+
     public SwirlDisplay() {
 
       // This call is required by the Windows.Forms Designer.

@@ -25,6 +25,16 @@ namespace EvsaRix.DeltaScope.App.Views
 		private string _sLeftFile;
 		private string _sRightFile;
 
+		public string LeftFile
+		{
+			get { return _sLeftFile; }
+		}
+
+		public string RightFile
+		{
+			get { return _sRightFile; }
+		}
+
 		public OpenFilesDialog() : base()
 		{
 			InitializeComponent();
@@ -183,7 +193,11 @@ namespace EvsaRix.DeltaScope.App.Views
 		{
 			bool bLeftFileExists = File.Exists(_sLeftFile);
 			bool bRightFileExists = File.Exists(_sRightFile);
-			
+			// Only two existing files make a comparison; otherwise the dialog ends as cancelled.
+			if (bLeftFileExists && bRightFileExists)
+			{
+				this.DialogResult = DialogResult.OK;
+			}
 			this.Close();
 		}
 
