@@ -32,8 +32,6 @@ namespace FileCompareByHash.Tests
     // Opens the window as the program does and waits until its comparison has finished.
     static TextDiffForm Open(string left, string right, Size size)
     {
-      // Windows of earlier tests are closed, and their settings handlers with them.
-      typeof(DeltaScopeApp).GetField("WordWrapChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
       var form = new TextDiffForm(new FileInfo(left), new FileInfo(right)) { StartPosition = FormStartPosition.Manual, Size = size };
       form.Show();
       WaitForComparison(form);
@@ -79,6 +77,10 @@ namespace FileCompareByHash.Tests
     {
       var text = Lines(3, "1", string.Join(" ", Enumerable.Repeat("word", 60)));
       var file = MultiFileCompareByHashTests.TempFile(text);
+      // A closed window no longer follows the setting.
+      var closed = Open(file, file, new Size(300, 400));
+      var closedDisplay = Find<SwirlDisplay>(closed, "_swirlDisplay");
+      closed.Close();
       using (var form = Open(file, MultiFileCompareByHashTests.TempFile(text), new Size(300, 400)))
       {
         var block = Find<BlockHistogram>(form, "_blockHistogram").Blocks.Single();
@@ -86,6 +88,7 @@ namespace FileCompareByHash.Tests
         try
         {
           DeltaScopeApp.WordWrap = true;
+          Assert.False(closedDisplay.WordWrap);
           Assert.True(block.Rows > 3);
           Assert.True(block.LeftSide.LineRows[1] > 1);
         }

@@ -34,6 +34,14 @@ namespace FileCompareByHash.Tests
         var blocks = engine.GetDifferences("a b c", "a c", SplitLines);
         Assert.Equal(new[] { DeltaState.Match, DeltaState.Deleted, DeltaState.Match }, blocks.Select(b => b.DiffState).ToArray());
       }
+
+      // A common run longer than 32767 lines is still one match after the deleted first line.
+      var common = string.Join(" ", Enumerable.Range(0, 32768).Select(i => "l" + i));
+      using (var engine = new DeltaEngine())
+      {
+        var blocks = engine.GetDifferences("x " + common, common, SplitLines);
+        Assert.Equal(new[] { DeltaState.Deleted, DeltaState.Match }, blocks.Select(b => b.DiffState).ToArray());
+      }
     }
   }
 }

@@ -124,6 +124,16 @@ namespace FileCompareByHash.Tests
         var origin = owner.PointToScreen(owner.DisplayRectangle.Location);
         var offset = (owner.DisplayRectangle.Width - dropDown.DisplayRectangle.Width) / 2;
         Assert.Equal(new Point(origin.X + offset, origin.Y), dropDown.Location);
+
+        // Once closed, a drop-down no longer follows its owner.
+        using (var dialog = new DropDownForm(true) { ClientSize = new Size(300, 100) })
+        {
+          dialog.Shown += (sender, e) => dialog.Close();
+          dialog.ShowDialog(owner);
+          var closedAt = dialog.Location;
+          owner.Size = new Size(500, 350);
+          Assert.Equal(closedAt, dialog.Location);
+        }
       }
     }
   }

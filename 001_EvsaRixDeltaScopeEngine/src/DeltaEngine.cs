@@ -108,8 +108,8 @@ namespace EvsaRix.DeltaScope.Engine
 			int leftHash = 0;
 			// Both rows are one longer than the right side so index r + 1 reads zero past the last
 			// line.
-			var second = new short[_maxRightLine + 2]; // Second set.
-			var first = new short[_maxRightLine + 2]; // First set is the algorithms default row where everything equals zero.
+			var second = new int[_maxRightLine + 2]; // Second set.
+			var first = new int[_maxRightLine + 2]; // First set is the algorithms default row where everything equals zero.
 
 			// for all lines in LCS matrix, one less then the line count.
 			for (_leftLineCount = _maxLeftLine; _leftLineCount >= 0; _leftLineCount--)
@@ -130,8 +130,7 @@ namespace EvsaRix.DeltaScope.Engine
 					// if the lines are the same then add one to the upper left neighbor and add up.
 					if (leftHash == _rightSide[_rightLineCount].HashCode)
 					{
-						// Lengths are stored as short, so runs longer than 32767 lines wrap.
-						second[_rightLineCount] = (short)(1 + first[_rightLineCount + 1]);
+						second[_rightLineCount] = 1 + first[_rightLineCount + 1];
 					}
 					else if (first[_rightLineCount] > second[_rightLineCount + 1])
 					{

@@ -101,6 +101,9 @@ namespace EvsaRix.DeltaScope.View {
       // Force owner to repaint so as not to leave behind a
       //  ghost dropdown list when the smooth animation is running on this form.
       Owner.Invalidate(true);
+      // The next Load attaches the owner handlers again.
+      Owner.Move -= OwnerMoveHandler;
+      Owner.Resize -= OwnerResizeHandler;
     }
   }
 }

@@ -24,7 +24,9 @@ namespace EvsaRix.DeltaScope.View.Common {
           Rectangle progressRectangle = e.Bounds;
           SolidBrush progressBrush = new SolidBrush(lcpPanel.ForeColor);
           progressRectangle.Width = progressBarWidth;
-          e.Graphics.FillRegion(progressBrush, new Region(progressRectangle));
+          Region progressRegion = new Region(progressRectangle);
+          e.Graphics.FillRegion(progressBrush, progressRegion);
+          progressRegion.Dispose();
           progressBrush.Dispose();
           return;
         }

@@ -85,8 +85,11 @@ namespace EvsaRix.DeltaScope.View.Controls {
       if (DisplayRectangle.Width == 0 || DisplayRectangle.Height == 0)
         return;
 
-      // The whole chart is redrawn into a new off-screen bitmap on every invalidation, and the
-      // Paint handler only copies it; a zero-sized area skips this and keeps the old bitmap.
+      // The whole chart is redrawn into a new off-screen bitmap on every invalidation, replacing
+      // the old one, and the Paint handler only copies it; a zero-sized area skips this and keeps
+      // the old bitmap.
+      if (_buffer != null)
+        _buffer.Dispose();
       _buffer = new Bitmap(DisplayRectangle.Width, DisplayRectangle.Height);
       Graphics g = Graphics.FromImage(_buffer);
       DrawBlocks(g);
@@ -189,6 +192,12 @@ namespace EvsaRix.DeltaScope.View.Controls {
         var x = _leftRects[i].Left;
         toGraphics.DrawLine(dividerPen, x, 0, x, drawHeight);
       }
+
+      leftBorder.Dispose();
+      rightBorder.Dispose();
+      leftFillBrush.Dispose();
+      rightFillBrush.Dispose();
+      dividerPen.Dispose();
     }
 
     private int _GetBlockFromPoint(Point toPoint) {

@@ -27,8 +27,7 @@ namespace FileCompareByHash
 
         /// <summary>
         /// this() runs InitializeComponent first, so the path boxes exist before they are filled.
-        /// The three handlers subscribe to static DeltaScopeApp events and keep this form reachable
-        /// from them.
+        /// The three handlers subscribe to static DeltaScopeApp events until this form is disposed.
         /// </summary>
         public TextDiffForm(FileInfo file1, FileInfo file2)
             : this()
@@ -60,6 +59,13 @@ namespace FileCompareByHash
             		_swirlDisplay.ShowSwirlRect = DeltaScopeApp.SwirlRegionVisible;
             	};
             DeltaScopeApp.SwirlRegionVisibleChanged += swirlRegionVisibleChangedHandler;
+
+            Disposed += (sender, e) =>
+            	{
+            		DeltaScopeApp.SwirlFontChanged -= fontChangedHandler;
+            		DeltaScopeApp.WordWrapChanged -= wrapChangedHandler;
+            		DeltaScopeApp.SwirlRegionVisibleChanged -= swirlRegionVisibleChangedHandler;
+            	};
 
             // The controller holds this same list, so Bind refills it in place instead of
             // replacing it.
