@@ -25,8 +25,8 @@ namespace EvsaRix.DeltaScope.Engine
 			GC.SuppressFinalize(this);
 		}
 
-		private int _leftLineCount;
-		private int _rightLineCount;
+		private int _leftLineIndex;
+		private int _rightLineIndex;
 		private int _maxLeftLine;
 		private int _maxRightLine;
 
@@ -112,10 +112,10 @@ namespace EvsaRix.DeltaScope.Engine
 			var first = new int[_maxRightLine + 2]; // First set is the algorithms default row where everything equals zero.
 
 			// for all lines in LCS matrix, one less then the line count.
-			for (_leftLineCount = _maxLeftLine; _leftLineCount >= 0; _leftLineCount--)
+			for (_leftLineIndex = _maxLeftLine; _leftLineIndex >= 0; _leftLineIndex--)
 			{
 				// get the left side LCS line index value.
-				leftHash = _leftSide[_leftLineCount].HashCode;
+				leftHash = _leftSide[_leftLineIndex].HashCode;
 
 				// put the second values in to the first side
 				second.CopyTo(first, 0);
@@ -124,25 +124,25 @@ namespace EvsaRix.DeltaScope.Engine
 				Array.Clear(second, 0, second.Length);
 
 				// for all lines (in the line direction), one less then the line count.
-				for (_rightLineCount = _maxRightLine; _rightLineCount >= 0; _rightLineCount--)
+				for (_rightLineIndex = _maxRightLine; _rightLineIndex >= 0; _rightLineIndex--)
 				{
 					// get the right side LCS line index value.
 					// if the lines are the same then add one to the upper left neighbor and add up.
-					if (leftHash == _rightSide[_rightLineCount].HashCode)
+					if (leftHash == _rightSide[_rightLineIndex].HashCode)
 					{
-						second[_rightLineCount] = 1 + first[_rightLineCount + 1];
+						second[_rightLineIndex] = 1 + first[_rightLineIndex + 1];
 					}
-					else if (first[_rightLineCount] > second[_rightLineCount + 1])
+					else if (first[_rightLineIndex] > second[_rightLineIndex + 1])
 					{
 						// The row below is longer, so the walk should advance the left side here.
-						_lcsBitMatrix[_leftLineCount].Set(_rightLineCount, true);
-						second[_rightLineCount] = first[_rightLineCount];
+						_lcsBitMatrix[_leftLineIndex].Set(_rightLineIndex, true);
+						second[_rightLineIndex] = first[_rightLineIndex];
 					}
 					else
 					{
 						// Ties go to advancing the right side.
-						_lcsBitMatrix[_leftLineCount].Set(_rightLineCount, false);
-						second[_rightLineCount] = second[_rightLineCount + 1];
+						_lcsBitMatrix[_leftLineIndex].Set(_rightLineIndex, false);
+						second[_rightLineIndex] = second[_rightLineIndex + 1];
 					}
 				}
 			}
@@ -189,49 +189,49 @@ namespace EvsaRix.DeltaScope.Engine
 		private List<DeltaBlock> DiffAlgorithm()
 		{
 			// identify inserts, deletes and replaces
-			_leftLineCount = 0;
-			_rightLineCount = 0;
+			_leftLineIndex = 0;
+			_rightLineIndex = 0;
 			DeltaBlock block = null;
 			var blocks = new List<DeltaBlock>();
 
 			// Walks the table from the top: a match consumes a line from both sides, otherwise the
 			// stored bit picks which side advances.
-			while (_leftLineCount <= _maxLeftLine && _rightLineCount <= _maxRightLine)
+			while (_leftLineIndex <= _maxLeftLine && _rightLineIndex <= _maxRightLine)
 			{
-				var match = _leftSide[_leftLineCount].HashCode == _rightSide[_rightLineCount].HashCode;
+				var match = _leftSide[_leftLineIndex].HashCode == _rightSide[_rightLineIndex].HashCode;
 
 				block = GetActiveBlock(blocks, match);
 
 				// do an upward move if it is an insert (and not a match)
-				var upwardMove = _lcsBitMatrix[_leftLineCount].Get(_rightLineCount);
+				var upwardMove = _lcsBitMatrix[_leftLineIndex].Get(_rightLineIndex);
 				if (match || upwardMove == false)
 				{
 					// already a move, so add to the replace block
-					block.Right.Add(_rightSide[_rightLineCount].Value);
-					_rightLineCount++;
+					block.Right.Add(_rightSide[_rightLineIndex].Value);
+					_rightLineIndex++;
 				}
 
 				// do a rightward move if it is a delete (and not a match)
 				if (match || upwardMove)
 				{
 					// already a move, so add to the replace block
-					block.Left.Add(_leftSide[_leftLineCount].Value);
-					_leftLineCount++;
+					block.Left.Add(_leftSide[_leftLineIndex].Value);
+					_leftLineIndex++;
 				}
 			}
 
 			// Lines left over on either side once one side runs out go into one trailing
 			// non-matching block.
-			if (_leftLineCount <= _maxLeftLine || _rightLineCount <= _maxRightLine)
+			if (_leftLineIndex <= _maxLeftLine || _rightLineIndex <= _maxRightLine)
 			{
 				block = GetActiveBlock(blocks, false);
 
-				for (var l = _leftLineCount; l <= _maxLeftLine; l++)
+				for (var l = _leftLineIndex; l <= _maxLeftLine; l++)
 				{
 					block.Left.Add(_leftSide[l].Value);
 				}
 
-				for (var r = _rightLineCount; r <= _maxRightLine; r++)
+				for (var r = _rightLineIndex; r <= _maxRightLine; r++)
 				{
 					block.Right.Add(_rightSide[r].Value);
 				}
