@@ -134,10 +134,10 @@ namespace EvsaRix.DeltaScope.View {
     }
 
     private void DrawLines(Graphics g, SwirlBlockSide side, int x, int y, int width, Brush brush, StringFormat format) {
-      for (var i = 0; i < side.ALines.Length && y < g.VisibleClipBounds.Bottom; i++) {
+      for (var i = 0; i < side.Lines.Length && y < g.VisibleClipBounds.Bottom; i++) {
         var lineHeight = side.LineRows[i] * _rowHeight;
         if (y + lineHeight > 0)
-          g.DrawString(side.ALines[i], _font, brush, new RectangleF(x, y, width, lineHeight), format);
+          g.DrawString(side.Lines[i], _font, brush, new RectangleF(x, y, width, lineHeight), format);
         y += lineHeight;
       }
     }

@@ -119,10 +119,10 @@ namespace EvsaRix.DeltaScope.View.Controls {
         // Each block contributes the larger of its two line counts, because both sides start at
         // the same x and the next block starts after the wider one.
         foreach (var block in _blocks) {
-          if (block.LeftSide.ALines.Length > block.RightSide.ALines.Length)
-            maxNumLines += block.LeftSide.ALines.Length;
+          if (block.LeftSide.Lines.Length > block.RightSide.Lines.Length)
+            maxNumLines += block.LeftSide.Lines.Length;
           else
-            maxNumLines += block.RightSide.ALines.Length;
+            maxNumLines += block.RightSide.Lines.Length;
         }
         return maxNumLines;
       }
@@ -167,10 +167,10 @@ namespace EvsaRix.DeltaScope.View.Controls {
             ? _leftRects[blockIndex - 1].Right : _rightRects[blockIndex - 1].Right;
 
         _leftRects[blockIndex].X = right;
-        _leftRects[blockIndex].Width = block.LeftSide.ALines.Length * (float)_pixelsPerLine;
+        _leftRects[blockIndex].Width = block.LeftSide.Lines.Length * (float)_pixelsPerLine;
 
         _rightRects[blockIndex].X = right;
-        _rightRects[blockIndex].Width = block.RightSide.ALines.Length * (float)_pixelsPerLine;
+        _rightRects[blockIndex].Width = block.RightSide.Lines.Length * (float)_pixelsPerLine;
       }
 
       var leftFillBrush = new SolidBrush(_leftColor);

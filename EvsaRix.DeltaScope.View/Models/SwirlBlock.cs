@@ -50,11 +50,11 @@ namespace EvsaRix.DeltaScope.View.Models {
 
   public class SwirlBlockSide {
     public SwirlBlockSide(IEnumerable<string> lines) {
-      ALines = lines.ToArray();
-      LineRows = new int[ALines.Length];
+      Lines = lines.ToArray();
+      LineRows = new int[Lines.Length];
     }
 
-    public string[] ALines { get; private set; }
+    public string[] Lines { get; private set; }
 
     /// <summary>The rows each line takes: one, or as many as it wraps to.</summary>
     public int[] LineRows { get; private set; }
@@ -63,10 +63,10 @@ namespace EvsaRix.DeltaScope.View.Models {
 
     internal void Measure(Graphics g, Font font, int width) {
       Rows = 0;
-      for (var i = 0; i < ALines.Length; i++) {
+      for (var i = 0; i < Lines.Length; i++) {
         LineRows[i] = 1;
         if (SwirlBlock.WordWrap && width > 0)
-          LineRows[i] = Math.Max(1, (int)Math.Round(g.MeasureString(ALines[i], font, width).Height / font.GetHeight(g)));
+          LineRows[i] = Math.Max(1, (int)Math.Round(g.MeasureString(Lines[i], font, width).Height / font.GetHeight(g)));
         Rows += LineRows[i];
       }
     }
