@@ -40,17 +40,17 @@ namespace EvsaRix.DeltaScope.View {
         // Get coordinates of owner form's client area as they
         //  would be displayed on the screen.
         var ownerWidth = Owner.DisplayRectangle.Width;
-        var drownerWidth = DisplayRectangle.Width;
-        if (drownerWidth > ownerWidth) {
-          var ownerPospt = Owner.PointToScreen(Owner.DisplayRectangle.Location);
-          var locMoveByX = (drownerWidth - ownerWidth) / 2;
-          location = new Point(ownerPospt.X - locMoveByX, ownerPospt.Y);
-        } else if (drownerWidth == ownerWidth)
+        var dropDownWidth = DisplayRectangle.Width;
+        if (dropDownWidth > ownerWidth) {
+          var ownerOrigin = Owner.PointToScreen(Owner.DisplayRectangle.Location);
+          var locMoveByX = (dropDownWidth - ownerWidth) / 2;
+          location = new Point(ownerOrigin.X - locMoveByX, ownerOrigin.Y);
+        } else if (dropDownWidth == ownerWidth)
           location = Owner.PointToScreen(Owner.DisplayRectangle.Location);
         else {
-          var ownerPospt = Owner.PointToScreen(Owner.DisplayRectangle.Location);
-          var locMoveByX = (ownerWidth - drownerWidth) / 2;
-          location = new Point(ownerPospt.X + locMoveByX, ownerPospt.Y);
+          var ownerOrigin = Owner.PointToScreen(Owner.DisplayRectangle.Location);
+          var locMoveByX = (ownerWidth - dropDownWidth) / 2;
+          location = new Point(ownerOrigin.X + locMoveByX, ownerOrigin.Y);
         }
       } catch {
         // If the owner's screen position cannot be read, the current location is kept.
