@@ -15,14 +15,14 @@ namespace EvsaRix.DeltaScope.View.Common {
     /// </summary>
     protected override void OnDrawItem(StatusBarDrawItemEventArgs e) {
       if (e.Panel.GetType().ToString().EndsWith("ProgressPanel")) {
-        ProgressPanel lcpPanel = (ProgressPanel)e.Panel;
-        if (lcpPanel.Value > lcpPanel.Minimum) {
+        ProgressPanel progressPanel = (ProgressPanel)e.Panel;
+        if (progressPanel.Value > progressPanel.Minimum) {
           // Width is scaled against Maximum only, ignoring Minimum; for example Value 50, Maximum
           // 100 and a 200-pixel panel give a 100-pixel bar.
-          int progressBarWidth = (int)((double)lcpPanel.Value
-            / (double)lcpPanel.Maximum * lcpPanel.Width);
+          int progressBarWidth = (int)((double)progressPanel.Value
+            / progressPanel.Maximum * progressPanel.Width);
           Rectangle progressRectangle = e.Bounds;
-          SolidBrush progressBrush = new SolidBrush(lcpPanel.ForeColor);
+          SolidBrush progressBrush = new SolidBrush(progressPanel.ForeColor);
           progressRectangle.Width = progressBarWidth;
           Region progressRegion = new Region(progressRectangle);
           e.Graphics.FillRegion(progressBrush, progressRegion);
@@ -34,9 +34,9 @@ namespace EvsaRix.DeltaScope.View.Common {
       base.OnDrawItem(e);
     }
 
-    public void UpdateValue(ProgressPanel ProgressPanel, int NewValue) {
+    public void UpdateValue(ProgressPanel progressPanel, int newValue) {
       // Changing Value alone does not repaint the status bar; the bar updates at its next redraw.
-      ProgressPanel.Value = NewValue;
+      progressPanel.Value = newValue;
     }
     #endregion
   }
