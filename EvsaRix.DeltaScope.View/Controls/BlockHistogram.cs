@@ -58,9 +58,8 @@ namespace EvsaRix.DeltaScope.View.Controls {
       // This call is required by the Windows.Forms Designer.
       InitializeComponent();
 
-      if (this.Site != null)
-        if (this.Site != null && this.Site.DesignMode)
-          return;
+      if (Site != null && Site.DesignMode)
+        return;
 
       Paint += BlockHistogramPaintHandler;
       MouseEnter += BlockHistogram_MouseEnter;
@@ -184,13 +183,11 @@ namespace EvsaRix.DeltaScope.View.Controls {
       toGraphics.DrawRectangles(rightBorder, _rightRects);
       toGraphics.FillRectangles(rightFillBrush, _rightRects);
 
-      var drawHeight = DisplayRectangle.Height;
-
       var dividerPen = new Pen(ForeColor);
       // Dividers go at the start of every block except the first, running the full height.
       for (var i = 1; i < numBlocks; i++) {
         var x = _leftRects[i].Left;
-        toGraphics.DrawLine(dividerPen, x, 0, x, drawHeight);
+        toGraphics.DrawLine(dividerPen, x, 0, x, height);
       }
 
       leftBorder.Dispose();
@@ -200,7 +197,7 @@ namespace EvsaRix.DeltaScope.View.Controls {
       dividerPen.Dispose();
     }
 
-    private int _GetBlockFromPoint(Point toPoint) {
+    private int GetBlockFromPoint(Point toPoint) {
       // The result is also kept as CurrentBlockIndex, so any mouse move over the control updates
       // it, and -1 means no block under the point.
       _currentBlock = -1;
@@ -235,8 +232,7 @@ namespace EvsaRix.DeltaScope.View.Controls {
     }
 
     private void BlockHistogram_MouseMove(object sender, MouseEventArgs e) {
-      var currPos = new Point(e.X, e.Y);
-      Cursor = _GetBlockFromPoint(currPos) >= 0 ? Cursors.Hand : Cursors.Default;
+      Cursor = GetBlockFromPoint(e.Location) >= 0 ? Cursors.Hand : Cursors.Default;
     }
 
     private void BlockHistogram_MouseLeave(object sender, EventArgs e) {
@@ -246,7 +242,7 @@ namespace EvsaRix.DeltaScope.View.Controls {
     private void BlockHistogram_MouseEnter(object sender, EventArgs e) {
       var point = PointToClient(Cursor.Position);
       // The point is offset by one pixel when the cursor first enters the control.
-      if (_GetBlockFromPoint(new Point(point.X + 1, point.Y + 1)) >= 0)
+      if (GetBlockFromPoint(new Point(point.X + 1, point.Y + 1)) >= 0)
         Cursor = Cursors.Hand;
     }
 
