@@ -45,7 +45,7 @@ namespace EvsaRix.DeltaScope.View.Controls {
       InitializeComponent();
     }
 
-    #region Private Private Properties
+    #region Public Properties
 
     [DefaultValue(typeof(int), "60")]
     [Category("Appearance"), Description("The width in pixels of the swirl area.")]
@@ -84,9 +84,9 @@ namespace EvsaRix.DeltaScope.View.Controls {
     public bool ShowSwirlRect {
       get { return _ShowSwirlRect; }
       set {
-        var oldValue = (_ShowSwirlRect != value);
+        var changed = _ShowSwirlRect != value;
         _ShowSwirlRect = value;
-        if (oldValue)
+        if (changed)
           Invalidate();
       }
     }
@@ -119,9 +119,9 @@ namespace EvsaRix.DeltaScope.View.Controls {
     }
 
     #region Delegate defs
-    public delegate void ClickHandler(SwirlDisplay Control, SwirlDisplayClickEventArgs e);
-    public delegate void RedrawHandler(object SwirlDisplay, EventArgs e);
-    public delegate void SwirlCalculateHandler(SwirlDisplay SwirlDisplay, EventArgs e);
+    public delegate void ClickHandler(SwirlDisplay sender, SwirlDisplayClickEventArgs e);
+    public delegate void RedrawHandler(object sender, EventArgs e);
+    public delegate void SwirlCalculateHandler(SwirlDisplay sender, EventArgs e);
     #endregion
 
     #region Public Methods
