@@ -18,7 +18,7 @@ namespace EvsaRix.DeltaScope.App.Models
     {
       Engine = new DeltaScopeEngine();
 
-      _swirlFont = new Font("Arial", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+      _swirlFont = new Font("Arial", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
     }
 
     public delegate void SwirlFontChangedHandler(object sender, EventArgs e);
