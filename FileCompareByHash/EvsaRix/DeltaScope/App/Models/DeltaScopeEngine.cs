@@ -17,7 +17,7 @@ namespace EvsaRix.DeltaScope.App.Models
 		/// Produces one DeltaString per line with the line endings stripped. An empty file gives an
 		/// empty list.
 		/// </summary>
-		static HashSideDelegate s_delegate = (String fileName) =>
+		static HashSideDelegate s_hashFileLines = (String fileName) =>
 			{
 				var result = new List<DeltaString>();
 				using (var sr = new StreamReader(fileName))
@@ -39,19 +39,19 @@ namespace EvsaRix.DeltaScope.App.Models
 			process.Refresh();
 			var beginningMemoryUsage = process.PeakWorkingSet64;
 
-			var sw = new System.Diagnostics.Stopwatch();
-			sw.Start();
+			var stopwatch = new Stopwatch();
+			stopwatch.Start();
 
 			IList<DeltaBlock> result;
 
 			// Disposal runs before the stopwatch stops, so its time is included in ElapsedTime.
 			using (var engine = new DeltaEngine())
 			{
-				 result = engine.GetDifferences(tsLeftFile, tsRightFile, s_delegate);
+				 result = engine.GetDifferences(tsLeftFile, tsRightFile, s_hashFileLines);
 			}
 
-			sw.Stop();
-			this.ElapsedTime = sw.Elapsed;
+			stopwatch.Stop();
+			this.ElapsedTime = stopwatch.Elapsed;
 
 			process.Refresh();
 
