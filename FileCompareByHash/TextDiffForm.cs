@@ -14,7 +14,7 @@ namespace FileCompareByHash
 {
     public partial class TextDiffForm : Form
     {
-        #region Fiels
+        #region Fields
         private SwirlController _swirlController;
         private List<SwirlBlock> _blockList;
 
@@ -120,8 +120,7 @@ namespace FileCompareByHash
             {
                 bool result = FileCompareByHashExtension.MultiFileCompareByHash.FilesContentsAreEqual(_file1, _file2);
                 string msg = String.Format((result) ? "The files '{0}' and '{1}' are identical.{2}Do you want to see more details?" : "The files '{0}' and '{1}' are different.{2}Do you want to see more details?", Path.GetFileName(_file1.Name), Path.GetFileName(_file2.Name), Environment.NewLine);
-                DialogResult ret = DialogResult.No;
-                ret = MessageBox.Show(this, msg, "Binary comparison results", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                DialogResult ret = MessageBox.Show(this, msg, "Binary comparison results", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (ret == DialogResult.Yes)
                 {
                     using (var dlg = new DetailedComparison(_file1, _file2, result))
@@ -150,7 +149,7 @@ namespace FileCompareByHash
         } 
         #endregion
 
-        #region Background worker
+        #region Comparison
 
         /// <summary>
         /// Runs the block diff synchronously on the UI thread, and only the distance runs on a
@@ -164,8 +163,8 @@ namespace FileCompareByHash
             //
             // "prepare" swirl
             //
-            var temp = _swirlDisplay.BackColor;
-            _txtLevensthein.Text = String.Format("Calculating Levensthein distance...");
+            var swirlBackColor = _swirlDisplay.BackColor;
+            _txtLevensthein.Text = "Calculating Levensthein distance...";
             _txtLevensthein.BackColor = Color.Gray;
             // Lets the gray placeholder paint before Compare blocks the UI thread.
             Application.DoEvents();
@@ -182,7 +181,7 @@ namespace FileCompareByHash
                 Bind(blocks);
             }
             
-            _swirlDisplay.BackColor = temp;
+            _swirlDisplay.BackColor = swirlBackColor;
 
             //
             // Compute Levensthein distance
@@ -196,15 +195,15 @@ namespace FileCompareByHash
                                                          		{
                                                          			var text1 = File.ReadAllText(_file1.FullName);
                                                          			var text2 = File.ReadAllText(_file2.FullName);
-                                                         			var temp1 = Levensthein.LD(text1, text2);
-                                                         			if (temp1 >= 0)
+                                                         			var distance = Levensthein.LD(text1, text2);
+                                                         			if (distance >= 0)
                                                          			{
                                                          				// Normalised by the total length of both texts. Max
                                                          				// with tanh(2r) lifts small ratios: LD 30 over
                                                          				// 100+100 chars gives 0.15, tanh(0.3) ≈ 0.291, shown
                                                          				// as 70.91% similarity. Two empty files give 0/0 =
                                                          				// NaN, which fails the >= 0 check.
-                                                         				ret = (double)temp1 / (text1.Length + text2.Length);
+                                                         				ret = (double)distance / (text1.Length + text2.Length);
                                                          				ret = Math.Max(ret, Math.Tanh(2 * ret));
                                                          			}
                                                          		}
@@ -217,7 +216,7 @@ namespace FileCompareByHash
                                                          		return ret;
                                                          	});
             
-            // For updatingUI from backgroud task
+            // For updating the UI from the background task
             var scheduler = TaskScheduler.FromCurrentSynchronizationContext();
             
             task.ContinueWith(tr =>
@@ -243,16 +242,16 @@ namespace FileCompareByHash
 
                                   				_blockHistogram.BackColor = _txtLevensthein.BackColor;
                                   			}
-                                  			catch (Exception eee)
+                                  			catch (Exception ex)
                                   			{
-                                  				_txtLevensthein.Text = String.Format("Can't calculate Levensthein distance: {0}%", eee.Message);
+                                  				_txtLevensthein.Text = String.Format("Can't calculate Levensthein distance: {0}%", ex.Message);
                                   				_txtLevensthein.BackColor = Color.LightPink;
                                   				_blockHistogram.BackColor = SystemColors.ScrollBar;
                                   			}
                                   		}
                                   		else
                                   		{
-                                  			_txtLevensthein.Text = String.Format("Can't calculate Levensthein distance");
+                                  			_txtLevensthein.Text = "Can't calculate Levensthein distance";
                                   			_txtLevensthein.BackColor = Color.LightPink;
                                   			_blockHistogram.BackColor = SystemColors.ScrollBar;
                                   		}
