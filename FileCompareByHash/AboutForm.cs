@@ -41,9 +41,8 @@ namespace FileCompareByHash
         float newVer;
         if (MultiFileCompareByHash.NewOnlineVersionExists(out downloadSite, out newVer))
         {
-          var result = DialogResult.No;
-          var strMessage = String.Format("A newer version ({0}) is available online.{1}Do you want to download it?", newVer, Environment.NewLine);
-          result = MessageBox.Show(this, strMessage, "Do you want to update?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+          var message = String.Format("A newer version ({0}) is available online.{1}Do you want to download it?", newVer, Environment.NewLine);
+          var result = MessageBox.Show(this, message, "Do you want to update?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
           if (result == DialogResult.Yes)
           {
             Process.Start(downloadSite);
