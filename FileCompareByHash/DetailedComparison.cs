@@ -14,7 +14,7 @@ namespace FileCompareByHash
     /// A cell holding exactly this text has no hash computed yet. The click handler checks it
     /// before hashing.
     /// </summary>
-    private const string _original = "Click this cell to show the hash";
+    private const string _hashPlaceholder = "Click this cell to show the hash";
     public DetailedComparison()
     {
       InitializeComponent();
@@ -31,8 +31,6 @@ namespace FileCompareByHash
       _bSame = bSame;
       _label1.Text = "File1:" + _file1.FullName;
       _label2.Text = "File2:" + _file2.FullName;
-
-      _bSame = bSame;
     }
     public FileInfo _file1;
     public FileInfo _file2;
@@ -53,12 +51,12 @@ namespace FileCompareByHash
     private void LoadGrid()
     {
       // Refresh clears the list, which drops any computed hashes and restores the placeholders.
-      _properties.RemoveAll(_ => true);
+      _properties.Clear();
       _properties.Add(new CompInfo() { Property = "SizeOnDisk", File1 = _file1.Length.ToString("0,0"), File2 = _file2.Length.ToString("0,0") });
       _properties.Add(new CompInfo() { Property = "Modified", File1 = _file1.LastWriteTime.ToString(), File2 = _file2.LastWriteTime.ToString() });
-      _properties.Add(new CompInfo() { Property = "MD5 Hash", File1 = _original, File2 = _original });
-      _properties.Add(new CompInfo() { Property = "SHA1 Hash", File1 = _original, File2 = _original });
-      _properties.Add(new CompInfo() { Property = "SHA256 Hash", File1 = _original, File2 = _original });
+      _properties.Add(new CompInfo() { Property = "MD5 Hash", File1 = _hashPlaceholder, File2 = _hashPlaceholder });
+      _properties.Add(new CompInfo() { Property = "SHA1 Hash", File1 = _hashPlaceholder, File2 = _hashPlaceholder });
+      _properties.Add(new CompInfo() { Property = "SHA256 Hash", File1 = _hashPlaceholder, File2 = _hashPlaceholder });
 
 
       UpdateGrid();
@@ -98,7 +96,7 @@ namespace FileCompareByHash
           var curVal = _dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value as string;
           // Only a placeholder cell triggers hashing. The Property column and already computed
           // cells return here until Refresh.
-          if (_original != curVal)
+          if (_hashPlaceholder != curVal)
           {
             return;
           }
